@@ -54,7 +54,7 @@ namespace TscPrinter
       try{
         // Exactly six positional arguments are expected. With fewer, this indexing throws, the
         // catch prints the message, and nothing is sent to the printer.
-        string TSCLabelPrint = args[0];
+        string printerName = args[0];
         string fontName = args[1];
         string brand = args[2];
         string model = args[3];
@@ -62,7 +62,7 @@ namespace TscPrinter
         string prodNo = args[5];
 
         //使用方式
-        openport(TSCLabelPrint);
+        openport(printerName);
         // Label size and print settings are fixed here, so every label uses the same layout
         // whatever the text values are.
         setup("83.5", "79.88", "3", "10", "0", "3", "0");
